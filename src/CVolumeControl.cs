@@ -46,6 +46,14 @@ public class CVolumeControl : IDisposable
     
     
     
+    ~CVolumeControl()
+    {
+        this.Dispose(false);
+    }
+    
+    
+    
+    
     /// <summary>
     /// Destructs before freeing, then clears the field so a second call does nothing instead of
     /// freeing twice.
