@@ -8,9 +8,8 @@ public class CVolumeControl : IDisposable
 {
     private unsafe SonyVzAudioControl* m_pSonyVzAudioControl;
 
-    public unsafe CVolumeControl() : base()
+    public unsafe CVolumeControl()
     {
-        SonyVzAudioControl* local1;
         this.m_pSonyVzAudioControl = null;
         // Reserves 4 bytes of native memory for the control; it is constructed in place below.
         SonyVzAudioControl* local2 = (SonyVzAudioControl*) NativeModule.New(4);
@@ -39,8 +38,7 @@ public class CVolumeControl : IDisposable
                 NativeModule.Delete(local2);
             }
         }
-        local1 = local4;
-        this.m_pSonyVzAudioControl = local1;
+        this.m_pSonyVzAudioControl = local4;
     }
     
     
@@ -81,7 +79,6 @@ public class CVolumeControl : IDisposable
             NativeModule.Delete(local1);
         }
         this.m_pSonyVzAudioControl = null;
-        return;
     }
     
     
@@ -97,16 +94,14 @@ public class CVolumeControl : IDisposable
         SonyVzAudioControl* local2 = this.m_pSonyVzAudioControl;
         if (local2 != null)
         {
-            int local3;
             if (!NativeModule.SonyVzAudioControlInit(local2, hWnd))
             {
-                local3 = 1;
+                local1 = 1;
             }
             else
             {
-                local3 = 0;
+                local1 = 0;
             }
-            local1 = local3;
         }
         else
         {
@@ -124,16 +119,14 @@ public class CVolumeControl : IDisposable
         SonyVzAudioControl* local2 = this.m_pSonyVzAudioControl;
         if (local2 != null)
         {
-            int local3;
             if (!NativeModule.SonyVzAudioControlUnInit(local2))
             {
-                local3 = 1;
+                local1 = 1;
             }
             else
             {
-                local3 = 0;
+                local1 = 0;
             }
-            local1 = local3;
         }
         else
         {
@@ -158,16 +151,14 @@ public class CVolumeControl : IDisposable
         local1 = this.m_pSonyVzAudioControl;
         if (local1 != null)
         {
-            int local4;
             if (!NativeModule.SonyVzAudioControlGetVolume(local1, pValue))
             {
-                local4 = 1;
+                local2 = 1;
             }
             else
             {
-                local4 = 0;
+                local2 = 0;
             }
-            local2 = local4;
         }
         return local2;
     }
@@ -190,16 +181,14 @@ public class CVolumeControl : IDisposable
         SonyVzAudioControl* local1 = this.m_pSonyVzAudioControl;
         if (local1 != null)
         {
-            int local3;
             if (!NativeModule.SonyVzAudioControlSetVolume(local1, lValue))
             {
-                local3 = 1;
+                local2 = 1;
             }
             else
             {
-                local3 = 0;
+                local2 = 0;
             }
-            local2 = local3;
         }
         return local2;
     }
@@ -213,16 +202,14 @@ public class CVolumeControl : IDisposable
         SonyVzAudioControl* local1 = this.m_pSonyVzAudioControl;
         if (local1 != null)
         {
-            int local3;
             if (!NativeModule.SonyVzAudioControlSetMute(local1, bIsMute))
             {
-                local3 = 1;
+                local2 = 1;
             }
             else
             {
-                local3 = 0;
+                local2 = 0;
             }
-            local2 = local3;
         }
         else
         {
