@@ -12,33 +12,33 @@ public class CVolumeControl : IDisposable
     {
         this.m_pSonyVzAudioControl = null;
         // Reserves 4 bytes of native memory for the control; it is constructed in place below.
-        SonyVzAudioControl* local2 = (SonyVzAudioControl*) NativeModule.New(4);
-        bool flag1 = false;
-        SonyVzAudioControl* local4;
-        // If the native constructor throws, flag1 stays false and the finally block frees the raw
-        // block, so nothing leaks.
+        SonyVzAudioControl* pMemory = (SonyVzAudioControl*) NativeModule.New(4);
+        bool bConstructed = false;
+        SonyVzAudioControl* pControl;
+        // If the native constructor throws, bConstructed stays false and the finally block frees
+        // the raw block, so nothing leaks.
         try
         {
-            if (local2 != null)
+            if (pMemory != null)
             {
-                local4 = NativeModule.SonyVzAudioControlConstruct(local2);
-                flag1 = true;
+                pControl = NativeModule.SonyVzAudioControlConstruct(pMemory);
+                bConstructed = true;
             }
             else
             {
                 // A failed allocation leaves the field null, and every later call then returns 1.
-                local4 = null;
-                flag1 = true;
+                pControl = null;
+                bConstructed = true;
             }
         }
         finally
         {
-            if (!flag1)
+            if (!bConstructed)
             {
-                NativeModule.Delete(local2);
+                NativeModule.Delete(pMemory);
             }
         }
-        this.m_pSonyVzAudioControl = local4;
+        this.m_pSonyVzAudioControl = pControl;
     }
     
     
@@ -58,11 +58,11 @@ public class CVolumeControl : IDisposable
     /// </summary>
     private unsafe void Destroy()
     {
-        SonyVzAudioControl* local1 = this.m_pSonyVzAudioControl;
-        if (local1 != null)
+        SonyVzAudioControl* pControl = this.m_pSonyVzAudioControl;
+        if (pControl != null)
         {
-            NativeModule.SonyVzAudioControlDestruct(local1);
-            NativeModule.Delete(local1);
+            NativeModule.SonyVzAudioControlDestruct(pControl);
+            NativeModule.Delete(pControl);
         }
         this.m_pSonyVzAudioControl = null;
     }
@@ -72,11 +72,11 @@ public class CVolumeControl : IDisposable
     
     private unsafe void RealBase()
     {
-        SonyVzAudioControl* local1 = this.m_pSonyVzAudioControl;
-        if (local1 != null)
+        SonyVzAudioControl* pControl = this.m_pSonyVzAudioControl;
+        if (pControl != null)
         {
-            NativeModule.SonyVzAudioControlDestruct(local1);
-            NativeModule.Delete(local1);
+            NativeModule.SonyVzAudioControlDestruct(pControl);
+            NativeModule.Delete(pControl);
         }
         this.m_pSonyVzAudioControl = null;
     }
@@ -90,24 +90,24 @@ public class CVolumeControl : IDisposable
     /// </summary>
     public unsafe int Init(HWND__* hWnd)
     {
-        int local1;
-        SonyVzAudioControl* local2 = this.m_pSonyVzAudioControl;
-        if (local2 != null)
+        int hr;
+        SonyVzAudioControl* pControl = this.m_pSonyVzAudioControl;
+        if (pControl != null)
         {
-            if (!NativeModule.SonyVzAudioControlInit(local2, hWnd))
+            if (!NativeModule.SonyVzAudioControlInit(pControl, hWnd))
             {
-                local1 = 1;
+                hr = 1;
             }
             else
             {
-                local1 = 0;
+                hr = 0;
             }
         }
         else
         {
-            local1 = 1;
+            hr = 1;
         }
-        return local1;
+        return hr;
     }
     
     
@@ -115,24 +115,24 @@ public class CVolumeControl : IDisposable
     
     public unsafe int UnInit()
     {
-        int local1;
-        SonyVzAudioControl* local2 = this.m_pSonyVzAudioControl;
-        if (local2 != null)
+        int hr;
+        SonyVzAudioControl* pControl = this.m_pSonyVzAudioControl;
+        if (pControl != null)
         {
-            if (!NativeModule.SonyVzAudioControlUnInit(local2))
+            if (!NativeModule.SonyVzAudioControlUnInit(pControl))
             {
-                local1 = 1;
+                hr = 1;
             }
             else
             {
-                local1 = 0;
+                hr = 0;
             }
         }
         else
         {
-            local1 = 1;
+            hr = 1;
         }
-        return local1;
+        return hr;
     }
     
     
@@ -140,27 +140,27 @@ public class CVolumeControl : IDisposable
     
     public unsafe int GetVolume(int* pValue)
     {
-        SonyVzAudioControl* local1;
-        int local2 = 1;
+        SonyVzAudioControl* pControl;
+        int hr = 1;
         // A null output pointer returns E_POINTER before anything is written.
         if (pValue == null)
         {
             return unchecked((int) 0x80004003);
         }
         *pValue = 0;
-        local1 = this.m_pSonyVzAudioControl;
-        if (local1 != null)
+        pControl = this.m_pSonyVzAudioControl;
+        if (pControl != null)
         {
-            if (!NativeModule.SonyVzAudioControlGetVolume(local1, pValue))
+            if (!NativeModule.SonyVzAudioControlGetVolume(pControl, pValue))
             {
-                local2 = 1;
+                hr = 1;
             }
             else
             {
-                local2 = 0;
+                hr = 0;
             }
         }
-        return local2;
+        return hr;
     }
     
     
@@ -168,7 +168,7 @@ public class CVolumeControl : IDisposable
     
     public unsafe int SetVolume(int lValue)
     {
-        int local2 = 1;
+        int hr = 1;
         // Clamps to 0..100 before the native call, e.g. 150 becomes 100 and -5 becomes 0.
         if (lValue > 100)
         {
@@ -178,19 +178,19 @@ public class CVolumeControl : IDisposable
         {
             lValue = 0;
         }
-        SonyVzAudioControl* local1 = this.m_pSonyVzAudioControl;
-        if (local1 != null)
+        SonyVzAudioControl* pControl = this.m_pSonyVzAudioControl;
+        if (pControl != null)
         {
-            if (!NativeModule.SonyVzAudioControlSetVolume(local1, lValue))
+            if (!NativeModule.SonyVzAudioControlSetVolume(pControl, lValue))
             {
-                local2 = 1;
+                hr = 1;
             }
             else
             {
-                local2 = 0;
+                hr = 0;
             }
         }
-        return local2;
+        return hr;
     }
     
     
@@ -198,24 +198,24 @@ public class CVolumeControl : IDisposable
     
     public unsafe int SetMute([MarshalAs(UnmanagedType.U1)] bool bIsMute)
     {
-        int local2;
-        SonyVzAudioControl* local1 = this.m_pSonyVzAudioControl;
-        if (local1 != null)
+        int hr;
+        SonyVzAudioControl* pControl = this.m_pSonyVzAudioControl;
+        if (pControl != null)
         {
-            if (!NativeModule.SonyVzAudioControlSetMute(local1, bIsMute))
+            if (!NativeModule.SonyVzAudioControlSetMute(pControl, bIsMute))
             {
-                local2 = 1;
+                hr = 1;
             }
             else
             {
-                local2 = 0;
+                hr = 0;
             }
         }
         else
         {
-            local2 = 1;
+            hr = 1;
         }
-        return local2;
+        return hr;
     }
     
     
@@ -228,11 +228,11 @@ public class CVolumeControl : IDisposable
         {
             return unchecked((int) 0x80004003);
         }
-        SonyVzAudioControl* local1 = this.m_pSonyVzAudioControl;
+        SonyVzAudioControl* pControl = this.m_pSonyVzAudioControl;
         // Without a native object, *pIsMute is left untouched and the call returns 1.
-        if (local1 != null)
+        if (pControl != null)
         {
-            *pIsMute = NativeModule.SonyVzAudioControlGetMute(local1);
+            *pIsMute = NativeModule.SonyVzAudioControlGetMute(pControl);
             return 0;
         }
         return 1;
@@ -243,7 +243,7 @@ public class CVolumeControl : IDisposable
     
     protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
     {
-        SonyVzAudioControl* local1;
+        SonyVzAudioControl* pControl;
         // Both branches release the native object the same way and leave the field null, so
         // repeated disposal is harmless.
         if (bDisposing == false)
@@ -252,11 +252,11 @@ public class CVolumeControl : IDisposable
         }
         else
         {
-            local1 = this.m_pSonyVzAudioControl;
-            if (local1 != null)
+            pControl = this.m_pSonyVzAudioControl;
+            if (pControl != null)
             {
-                NativeModule.SonyVzAudioControlDestruct(local1);
-                NativeModule.Delete(local1);
+                NativeModule.SonyVzAudioControlDestruct(pControl);
+                NativeModule.Delete(pControl);
             }
             this.m_pSonyVzAudioControl = null;
         }
