@@ -70,7 +70,7 @@ public class CVolumeControl : IDisposable
     
     
     
-    private unsafe void RealBase()
+    private unsafe void Release()
     {
         SonyVzAudioControl* pControl = this.m_pSonyVzAudioControl;
         if (pControl != null)
@@ -248,7 +248,7 @@ public class CVolumeControl : IDisposable
         // repeated disposal is harmless.
         if (bDisposing == false)
         {
-            this.RealBase();
+            this.Release();
         }
         else
         {
